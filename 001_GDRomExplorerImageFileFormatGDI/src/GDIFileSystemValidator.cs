@@ -53,7 +53,7 @@ namespace GDRomExplorer.ImageFileFormat.GDI
             if (track.Length % track.TrackSector.Size != 0
                 || track.Length / track.TrackSector.Size < TRACK_MINIMUM_SIZE_IN_SECTORS)
             {
-                throw new DiscFormatException(String.Format("Invalid track size: {0} must be at least {1} bytes long and its size must a multiple of {2}.",
+                throw new DiscFormatException(String.Format("Invalid track size: {0} must be at least {1} sectors long and its size must a multiple of {2}.",
                     Path.GetFileName(track.FileName), TRACK_MINIMUM_SIZE_IN_SECTORS, track.TrackSector.Size));
             }
         }
@@ -65,7 +65,7 @@ namespace GDRomExplorer.ImageFileFormat.GDI
             {
                 if (previousTrack != null && previousTrack.Index + 1 != track.Index)
                 {
-                    throw new DiscFormatException(String.Format("Track indexes are not consecutive: track with index {0} is missing", track.Index));
+                    throw new DiscFormatException(String.Format("Track indexes are not consecutive: track with index {0} is missing", previousTrack.Index + 1));
                 }
 
                 previousTrack = track;

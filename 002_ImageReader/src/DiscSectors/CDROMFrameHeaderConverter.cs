@@ -58,11 +58,9 @@ namespace ImageReader.DiscSectors
 				throw new ArgumentOutOfRangeException();
 
 			GCHandle gch = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-			CDROMFrameHeader cdromFrameHeader = (CDROMFrameHeader)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(CDROMFrameHeader));
+			CDROMFrameHeader cdromFrameHeader = (CDROMFrameHeader)Marshal.PtrToStructure(gch.AddrOfPinnedObject() + startIndex, typeof(CDROMFrameHeader));
 			gch.Free();
-			// The sync is compared from buffer index 0, not from startIndex, and the struct is
-			// marshalled from index 0 as well.
-			if (CDROM_FRAME_HEADER_SYNC.Where((t, i) => t != buffer[i]).Any())
+			if (CDROM_FRAME_HEADER_SYNC.Where((t, i) => t != buffer[startIndex + i]).Any())
 				throw new FormatException();
 			// Modes other than 1 and 2 are rejected with FormatException.
 			if (!Enum.IsDefined(typeof(CDROMDataModeType), cdromFrameHeader.Mode))

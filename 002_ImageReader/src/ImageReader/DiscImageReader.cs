@@ -9,7 +9,6 @@ using ImageReader.DiscSectors;
 using ImageReader.ISO9660.DirectoryRecords;
 using ImageReader.Stream;
 using ImageReader.ISO9660.VolumeDescriptors;
-using Logger;
 
 namespace ImageReader.ImageReader
 {
@@ -500,11 +499,11 @@ namespace ImageReader.ImageReader
 		/// </summary>
 		Dictionary<string, DirectoryRecord> ComputePathTable(Dictionary<string, List<DirectoryRecord>> directories)
 		{
-			Dictionary<string, DirectoryRecord> pathTable = new Dictionary<string, DirectoryRecord>();
+			Dictionary<string, DirectoryRecord> pathTable = new Dictionary<string, DirectoryRecord> { { DirectoryRecord.ROOT_DIRECTORY_NAME, primaryVolumeDescriptor.RootDirectoryRecord } };
 			foreach(var dir in directories)
 			{
-				// Every folder adds both itself and its parent, so the root enters the table
-				// through its first subfolder.
+				// The root is in the table from the start, even when it holds only files; every
+				// folder adds itself and its parent.
 				foreach (var directory in dir.Value.FindAll(dr => dr.IsDirectory))
 				{
 					if (!pathTable.Keys.Contains(directory.ParentDirectory.FullPath))

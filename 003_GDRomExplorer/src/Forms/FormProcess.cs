@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GDRomExplorer.Others;
-using GDRomExplorer.Controls;
-using GDRomExplorer.GDEmu;
 using GDRomExplorer.Resources;
 
 using SEGATools.UserProcess;
