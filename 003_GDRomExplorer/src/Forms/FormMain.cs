@@ -281,7 +281,8 @@ namespace GDRomExplorer.Forms
                 form.FormBorderStyle = FormBorderStyle.FixedDialog;
                 form.MaximizeBox = form.MinimizeBox = false;
                 form.StartPosition = FormStartPosition.CenterParent;
-                form.ClientSize = viewer.Size;
+                form.AutoSize = true;
+                form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
                 form.Controls.Add(viewer);
                 form.ShowDialog(this);
             }
