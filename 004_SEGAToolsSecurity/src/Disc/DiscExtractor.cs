@@ -32,7 +32,7 @@ namespace SEGATools.Disc {
 			NotifyUpdateUIView(taskId, UserProcessUpdateUIViewEventArgs.UserProgressUIStyle.TWO_BARS_WITH_PERCENTAGE);
 			List<KeyValuePair<DirectoryRecord, String>> files = new List<KeyValuePair<DirectoryRecord, String>>();
 			foreach(DirectoryRecord record in records) {
-				AddRecord(record, outputPath, files);
+				AddRecord(record, outputPath, files, taskId);
 			}
 			Int64 totalSize = Math.Max(1L, files.Sum(file => (Int64)file.Key.ExtentSize));
 			Int64 totalWritten = 0;
@@ -65,7 +65,7 @@ namespace SEGATools.Disc {
 		/// <summary>
 		/// Create the folders and list the files of a record with their output paths
 		/// </summary>
-		private static void AddRecord(DirectoryRecord record, String outputPath, List<KeyValuePair<DirectoryRecord, String>> files) {
+		private void AddRecord(DirectoryRecord record, String outputPath, List<KeyValuePair<DirectoryRecord, String>> files, Guid taskId) {
 			String path = Path.Combine(outputPath, record.Name);
 			if(!record.IsDirectory) {
 				files.Add(new KeyValuePair<DirectoryRecord, String>(record, path));
@@ -74,9 +74,10 @@ namespace SEGATools.Disc {
 			if(record.ParentDirectory == null) {
 				path = outputPath;
 			}
+			SetResourceName(taskId, record.FullPath);
 			Directory.CreateDirectory(path);
 			foreach(DirectoryRecord child in record.children) {
-				AddRecord(child, path, files);
+				AddRecord(child, path, files, taskId);
 			}
 		}
 	}

@@ -7,7 +7,7 @@ namespace SEGATools.Encrypt {
 	/// A 64-bit DES key, written as 16 hexadecimal digits
 	/// </summary>
 	public class DESKey {
-		private static readonly Regex KEY_REGEX = new Regex("^[0-9A-Fa-f]{16}$");
+		private static readonly Regex KEY_REGEX = new Regex(@"\A[0-9A-Fa-f]{16}\z");
 
 		public byte[] Key { get; private set; }
 
