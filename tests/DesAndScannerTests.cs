@@ -52,7 +52,7 @@ namespace Tests
             Assert.Equal(P("odd"), result.ResourceName);
         }
 
-        private static List<SEGALibrary> Scan(byte[] bytes)
+        internal static List<SEGALibrary> Scan(byte[] bytes)
         {
             var scanner = new FileScanner();
             Assert.Null(TaskTests.Run(scanner, id => scanner.ScanAsync("x.bin", new MemoryStream(bytes), id)).Error);

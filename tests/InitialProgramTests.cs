@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SEGATools.Binary;
@@ -47,12 +48,12 @@ namespace Tests
         public void Viewer_ChoosesRoundingFromAipVersionAndFlashManager()
         {
             var ip = InitialProgramConverter.ToInitialProgram(TestImages.BuildIp(null), 0);
-            var aip104 = new SEGALibrary("AIP", new SEGALibraryVersion(1, 4));
+            // The libraries come from a scan of the main binary, as the program joins them
             var cases = new (List<SEGALibrary> libraries, bool roundZero)[]
             {
                 (new List<SEGALibrary> { SEGALibrary.AIP_103 }, true),
-                (new List<SEGALibrary> { aip104 }, false),
-                (new List<SEGALibrary> { new SEGALibrary("FMM", new SEGALibraryVersion(1, 0)), aip104 }, true),
+                (DesAndScannerTests.Scan(Encoding.ASCII.GetBytes("x AIP Ver1.04 x")), false),
+                (DesAndScannerTests.Scan(Encoding.ASCII.GetBytes("x AIP Ver1.04 x FMM Ver1.00 x")), true),
             };
             using (var viewer = new InitialProgramGeneralSettingsViewer())
             {
