@@ -76,12 +76,12 @@ namespace GDRomExplorer.Forms
         {
             CloseImage();
 
-            AbstractImageFileFormat imageFileFormat = imageFileFormats.GetImageFileFormat(fileName);
             if(!File.Exists(fileName))
             {
                 ShowImageError(String.Format(Strings.MsgBoxImageOpenerFileNotFoundErrorWithFormat, fileName));
                 return;
             }
+            AbstractImageFileFormat imageFileFormat = imageFileFormats.GetImageFileFormat(fileName);
             if(imageFileFormat == null)
             {
                 ShowImageError(String.Format(Strings.MsgBoxImageOpenerBadFileExtensionErrorWithFormat, Path.GetExtension(fileName)));
@@ -346,20 +346,26 @@ namespace GDRomExplorer.Forms
 
         private void naomiEncryptToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            String inputFile = AskForFile(new OpenFileDialog(), Strings.NaomiEncryptDecryptToolOfdEncTitle, Strings.NaomiEncryptDecryptToolOfdEncFilter);
-            String outputFile = inputFile == null ? null : AskForFile(new SaveFileDialog(), Strings.NaomiEncryptDecryptToolSfdEncTitle, Strings.NaomiEncryptDecryptToolSfdEncFilter);
-            DESKey key = outputFile == null ? null : FormDESKey.AskForKey(this, Strings.DESKeyFormButtonLabelEncrypt);
-            if(key != null)
-                EncryptOrDecrypt(inputFile, outputFile, key, true);
+            AskAndEncryptOrDecrypt(true, Strings.NaomiEncryptDecryptToolOfdEncTitle, Strings.NaomiEncryptDecryptToolOfdEncFilter,
+                Strings.NaomiEncryptDecryptToolSfdEncTitle, Strings.NaomiEncryptDecryptToolSfdEncFilter, Strings.DESKeyFormButtonLabelEncrypt);
         }
 
         private void naomiDecryptToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            String inputFile = AskForFile(new OpenFileDialog(), Strings.NaomiEncryptDecryptToolOfdDecTitle, Strings.NaomiEncryptDecryptToolOfdDecFilter);
-            String outputFile = inputFile == null ? null : AskForFile(new SaveFileDialog(), Strings.NaomiEncryptDecryptToolSfdDecTitle, Strings.NaomiEncryptDecryptToolSfdDecFilter);
-            DESKey key = outputFile == null ? null : FormDESKey.AskForKey(this, Strings.DESKeyFormButtonLabelDecrypt);
+            AskAndEncryptOrDecrypt(false, Strings.NaomiEncryptDecryptToolOfdDecTitle, Strings.NaomiEncryptDecryptToolOfdDecFilter,
+                Strings.NaomiEncryptDecryptToolSfdDecTitle, Strings.NaomiEncryptDecryptToolSfdDecFilter, Strings.DESKeyFormButtonLabelDecrypt);
+        }
+
+        /// <summary>
+        /// Ask for the file to read, the file to write and the key, then start the task.
+        /// </summary>
+        private void AskAndEncryptOrDecrypt(bool encrypt, String openTitle, String openFilter, String saveTitle, String saveFilter, String buttonLabel)
+        {
+            String inputFile = AskForFile(new OpenFileDialog(), openTitle, openFilter);
+            String outputFile = inputFile == null ? null : AskForFile(new SaveFileDialog(), saveTitle, saveFilter);
+            DESKey key = outputFile == null ? null : FormDESKey.AskForKey(this, buttonLabel);
             if(key != null)
-                EncryptOrDecrypt(inputFile, outputFile, key, false);
+                EncryptOrDecrypt(inputFile, outputFile, key, encrypt);
         }
 
         private void pathTableToolStripMenuItem_Click(object sender, EventArgs e)

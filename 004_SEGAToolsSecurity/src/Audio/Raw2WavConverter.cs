@@ -13,7 +13,6 @@ namespace SEGATools.Audio {
 	/// files named after the track files
 	/// </summary>
 	public class Raw2WavConverter : UserProcessBase {
-		private static readonly Int32 BUFFER_SIZE = 64 * 1024;
 		private static readonly Int16 CHANNELS = 2;
 		private static readonly Int32 SAMPLE_RATE = 44100;
 		private static readonly Int16 BITS_PER_SAMPLE = 16;
@@ -27,7 +26,8 @@ namespace SEGATools.Audio {
 
 		private void Convert(IList<IDiscTrack> tracks, String outputPath, Guid taskId) {
 			NotifyUpdateUIView(taskId, UserProcessUpdateUIViewEventArgs.UserProgressUIStyle.TWO_BARS_WITH_PERCENTAGE);
-			Int64 totalSize = Math.Max(1L, tracks.Sum(track => track.Length));
+			// The samples are the user data of the track's sectors.
+			Int64 totalSize = tracks.Sum(track => track.Length / track.TrackSector.Size * track.TrackSector.DataLength);
 			Int64 totalRead = 0;
 			foreach(IDiscTrack track in tracks) {
 				if(IsCancelled(taskId)) {
@@ -36,18 +36,10 @@ namespace SEGATools.Audio {
 				SetResourceName(taskId, track.FileName);
 				String wavFileName = Path.Combine(outputPath, Path.GetFileNameWithoutExtension(track.FileName) + ".wav");
 				using(DiscSectorStream input = new DiscSectorStream(track.FileInputStream, track.TrackSector))
-				using(BinaryWriter output = new BinaryWriter(File.Create(wavFileName))) {
+				using(FileStream output = File.Create(wavFileName)) {
 					WriteHeader(output, (UInt32)input.Length);
-					byte[] buffer = new byte[BUFFER_SIZE];
-					Int64 read = 0;
-					for(Int32 count; (count = input.Read(buffer, 0, buffer.Length)) > 0; ) {
-						if(IsCancelled(taskId)) {
-							return;
-						}
-						output.Write(buffer, 0, count);
-						read += count;
-						totalRead += count * track.TrackSector.Size / track.TrackSector.DataLength;
-						NotifyProgressChanged(taskId, (Int32)(read * 100 / Math.Max(1L, input.Length)), (Int32)(totalRead * 100 / totalSize), track.FileName, wavFileName);
+					if(!CopyWithProgress(taskId, input, output, input.Length, ref totalRead, totalSize, track.FileName, wavFileName)) {
+						return;
 					}
 				}
 			}
@@ -56,7 +48,8 @@ namespace SEGATools.Audio {
 		/// <summary>
 		/// The RIFF/WAVE header of PCM samples
 		/// </summary>
-		private static void WriteHeader(BinaryWriter output, UInt32 dataLength) {
+		private static void WriteHeader(Stream stream, UInt32 dataLength) {
+			BinaryWriter output = new BinaryWriter(stream);
 			Int16 blockAlign = (Int16)(CHANNELS * BITS_PER_SAMPLE / 8);
 			output.Write(Encoding.ASCII.GetBytes("RIFF"));
 			output.Write(36 + dataLength);
@@ -70,6 +63,7 @@ namespace SEGATools.Audio {
 			output.Write(BITS_PER_SAMPLE);
 			output.Write(Encoding.ASCII.GetBytes("data"));
 			output.Write(dataLength);
+			output.Flush();
 		}
 	}
 }

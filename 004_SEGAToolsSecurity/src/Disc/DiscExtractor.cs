@@ -13,7 +13,6 @@ namespace SEGATools.Disc {
 	/// the folder names
 	/// </summary>
 	public class DiscExtractor : UserProcessBase {
-		private static readonly Int32 BUFFER_SIZE = 64 * 1024;
 		private readonly IDiscTrack dataTrack;
 
 		/// <param name="dataTrack">the track holding the file system</param>
@@ -45,17 +44,9 @@ namespace SEGATools.Disc {
 					SetResourceName(taskId, record.FullPath);
 					using(DiscSectorStream input = new DiscSectorStream(image, dataTrack.TrackSector, record.Extent - dataTrack.LogicalBlockAddress, record.ExtentSize, false))
 					using(FileStream output = File.Create(file.Value)) {
-						byte[] buffer = new byte[BUFFER_SIZE];
-						Int64 written = 0;
 						NotifyProgressChanged(taskId, 0, (Int32)(totalWritten * 100 / totalSize), record.FullPath, file.Value);
-						for(Int32 read; (read = input.Read(buffer, 0, buffer.Length)) > 0; ) {
-							if(IsCancelled(taskId)) {
-								return;
-							}
-							output.Write(buffer, 0, read);
-							written += read;
-							totalWritten += read;
-							NotifyProgressChanged(taskId, (Int32)(written * 100 / Math.Max(1L, record.ExtentSize)), (Int32)(totalWritten * 100 / totalSize), record.FullPath, file.Value);
+						if(!CopyWithProgress(taskId, input, output, record.ExtentSize, ref totalWritten, totalSize, record.FullPath, file.Value)) {
+							return;
 						}
 					}
 				}

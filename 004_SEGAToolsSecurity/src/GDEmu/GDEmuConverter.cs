@@ -12,7 +12,6 @@ namespace SEGATools.GDEmu {
 	/// trackNN.bin (data) or trackNN.raw (audio), NN being its two-digit index
 	/// </summary>
 	public class GDEmuConverter : UserProcessBase {
-		private static readonly Int32 BUFFER_SIZE = 64 * 1024;
 		private static readonly String GDI_FILE_NAME = "disc.gdi";
 
 		/// <summary>
@@ -34,7 +33,7 @@ namespace SEGATools.GDEmu {
 			}
 
 			NotifyUpdateUIView(taskId, UserProcessUpdateUIViewEventArgs.UserProgressUIStyle.TWO_BARS_WITH_PERCENTAGE);
-			Int64 totalSize = Math.Max(1L, tracks.Sum(track => track.Length));
+			Int64 totalSize = tracks.Sum(track => track.Length);
 			Int64 totalCopied = 0;
 			StringBuilder gdi = new StringBuilder().Append(tracks.Count).Append("\n");
 			for(Int32 i = 0; i < tracks.Count; i++) {
@@ -42,20 +41,12 @@ namespace SEGATools.GDEmu {
 				SetResourceName(taskId, track.FileName);
 				using(Stream input = track.FileInputStream)
 				using(FileStream output = File.Create(outputFiles[i])) {
-					byte[] buffer = new byte[BUFFER_SIZE];
-					Int64 copied = 0;
-					for(Int32 read; (read = input.Read(buffer, 0, buffer.Length)) > 0; ) {
-						if(IsCancelled(taskId)) {
-							return;
-						}
-						output.Write(buffer, 0, read);
-						copied += read;
-						totalCopied += read;
-						NotifyProgressChanged(taskId, (Int32)(copied * 100 / Math.Max(1L, track.Length)), (Int32)(totalCopied * 100 / totalSize), track.FileName, outputFiles[i]);
+					if(!CopyWithProgress(taskId, input, output, track.Length, ref totalCopied, totalSize, track.FileName, outputFiles[i])) {
+						return;
 					}
 				}
 				gdi.AppendFormat("{0} {1} {2} {3} {4} {5}\n", track.Index, track.LogicalBlockAddress, track.TrackData == TrackModeType.Cdrom ? 4 : 0,
-					track.TrackSector.Size, GetTrackFileName(track), track.Offset);
+					track.TrackSector.Size, Path.GetFileName(outputFiles[i]), track.Offset);
 			}
 			SetResourceName(taskId, gdiFile);
 			File.WriteAllText(gdiFile, gdi.ToString());

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Threading;
 
 namespace SEGATools.UserProcess {
@@ -24,6 +25,8 @@ namespace SEGATools.UserProcess {
 			public String ResourceName;
 			public String LastProgress;
 		}
+
+		private static readonly Int32 BUFFER_SIZE = 64 * 1024;
 
 		private readonly Dictionary<Guid, UserProcessTask> tasks = new Dictionary<Guid, UserProcessTask>();
 
@@ -103,6 +106,27 @@ namespace SEGATools.UserProcess {
 					AsyncOperationProgressChanged(args);
 				}
 			}, null);
+		}
+
+		/// <summary>
+		/// Copy the input to the output by blocks, raising the progress of this item (of length
+		/// bytes) and of the whole task (of totalLength bytes)
+		/// </summary>
+		/// <param name="totalCopied">the bytes the task has copied so far, updated</param>
+		/// <returns>false if the task has been cancelled</returns>
+		protected Boolean CopyWithProgress(Guid taskId, Stream input, Stream output, Int64 length, ref Int64 totalCopied, Int64 totalLength, String inputName, String outputName) {
+			byte[] buffer = new byte[BUFFER_SIZE];
+			Int64 copied = 0;
+			for(Int32 read; (read = input.Read(buffer, 0, buffer.Length)) > 0; ) {
+				if(IsCancelled(taskId)) {
+					return false;
+				}
+				output.Write(buffer, 0, read);
+				copied += read;
+				totalCopied += read;
+				NotifyProgressChanged(taskId, (Int32)(copied * 100 / Math.Max(1L, length)), (Int32)(totalCopied * 100 / Math.Max(1L, totalLength)), inputName, outputName);
+			}
+			return true;
 		}
 
 		protected void NotifyUpdateUIView(Guid taskId, UserProcessUpdateUIViewEventArgs.UserProgressUIStyle uiStyle) {
