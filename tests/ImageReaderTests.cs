@@ -25,12 +25,16 @@ namespace Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void Open_ListsFolderPaths(bool parsePathTable)
+        public void Open_ListsFolderPathsAndFindsTheirRecords(bool parsePathTable)
         {
             using (var reader = Open(TestImages.BuildIso(0, TestImages.DefaultFiles()), new ISO9660Sector(), 0, parsePathTable))
             {
                 var expected = new[] { Root, Path.Combine(Root, "DATA"), Path.Combine(Root, "DATA", "SUB") };
                 Assert.Equal(expected, reader.Paths.OrderBy(p => p, StringComparer.Ordinal));
+                Assert.True(reader.GetDirectoryRecord(expected[2]).IsDirectory);
+                Assert.Equal(5000u, reader.GetDirectoryRecord(NestedFile).ExtentSize);
+                Assert.Null(reader.GetDirectoryRecord(Path.Combine(Root, "NOPE")));
+                Assert.False(reader.PathExist(Path.Combine(Root, "DATA", "NOPE")));
             }
         }
 

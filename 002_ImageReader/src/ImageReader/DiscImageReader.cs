@@ -269,8 +269,8 @@ namespace ImageReader.ImageReader
 				// directly.
 				Dictionary<string, List<DirectoryRecord>> directories = ReadDirectories(primaryVolumeDescriptor, pathTable);
 				logger.DebugFormat("{0} {1} found in the file table", numberOfFiles, numberOfFiles > 1 ? "files" : "file");
-				// With ParsePathTable set, the map is filled from the on-disc table with null
-				// records, so GetDirectoryRecord can return null for a folder that exists.
+				// With ParsePathTable set, the map is filled from the on-disc table, each path
+				// pointing at its record from the directory walk above.
 				if (ParsePathTable)
   					pathTable = ReadPathTable(primaryVolumeDescriptor);
 				else // build the pathTable
@@ -364,8 +364,11 @@ namespace ImageReader.ImageReader
 						}
 						// Parent indexes start at 1; index 1 is the root, so it and 0 map to the
 						// root name.
-						string directoryPath = System.IO.Path.Combine(parentDirectoryIndex > 1 ? parentDirectoryPathIndex[parentDirectoryIndex - 1] : DirectoryRecord.ROOT_DIRECTORY_NAME, directoryName);
-						paths.Add(directoryPath, null);
+						string parentPath = parentDirectoryIndex > 1 ? parentDirectoryPathIndex[parentDirectoryIndex - 1] : DirectoryRecord.ROOT_DIRECTORY_NAME;
+						string directoryPath = System.IO.Path.Combine(parentPath, directoryName);
+						// The root is the descriptor's record; a folder is found by name among its parent's children.
+						paths.Add(directoryPath, DirectoryRecord.ROOT_DIRECTORY_NAME.Equals(directoryPath) ? PrimVolDesc.RootDirectoryRecord
+							: paths[parentPath].children.Find(directoryRecord => directoryRecord.Name.Equals(directoryName)));
 						parentDirectoryPathIndex.Add(directoryPath);
 						logger.DebugFormat("Path {0} located at LBA {1}", directoryPath, extentLocation);
 					}
@@ -378,7 +381,7 @@ namespace ImageReader.ImageReader
 			}
 			// An empty table still yields the root so lookups of the root path succeed.
 			if (paths.Count == 0)
-				paths.Add(DirectoryRecord.ROOT_DIRECTORY_NAME, null);
+				paths.Add(DirectoryRecord.ROOT_DIRECTORY_NAME, PrimVolDesc.RootDirectoryRecord);
 			return paths;
 		}
 
