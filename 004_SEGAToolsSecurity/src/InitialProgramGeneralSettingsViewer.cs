@@ -100,6 +100,7 @@ namespace SEGATools.Security {
 				toolTip.SetToolTip(tbCrc, String.Format("Incorrect CRC! Should be {0}", ip.ComputedCRC));
 			} else {
 				tbCrc.BackColor = System.Drawing.Color.Green;
+				toolTip.SetToolTip(tbCrc, String.Empty);
 			}
 		}
 
@@ -127,10 +128,11 @@ namespace SEGATools.Security {
 		/// </summary>
 		/// <param name="ip">Initial program</param>
 		private void SetAIPLibrary(InitialProgramExtended ip) {
-			// Clear both radios before the early return, so a disc without an AIP library does not
-			// keep the previous disc's mode.
+			// Clear both radios and the title before the early return, so a disc without an AIP
+			// library does not keep the previous disc's mode and version.
 			rbSegaLibraryRoundZero.Enabled = rbSegaLibraryRoundNearest.Enabled = false;
 			rbSegaLibraryRoundZero.Checked = rbSegaLibraryRoundNearest.Checked = false;
+			gbSegaAIPLibrary.Text = "SEGA AIP Library:";
 
 			// Library should contain AIP
 			SEGALibrary aip_library = ip.Libraries.Find(library => library.GetLibraryType() == SEGALibraryType.AIP);
