@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using ImageReader.DiscSectors;
 using ImageReader.ImageReader;
 using ImageReader.ISO9660.DirectoryRecords;
@@ -44,12 +45,18 @@ namespace Tests
             using (var reader = Open(TestImages.BuildIso(0, TestImages.DefaultFiles()), new ISO9660Sector()))
             {
                 Assert.Equal(3u, reader.NumberOfFiles);
-                Assert.Equal((uint)TestImages.DefaultFiles().Values.Sum(f => f.Length), reader.TotalFileSize);
+                Assert.Equal((ulong)TestImages.DefaultFiles().Values.Sum(f => f.Length), reader.TotalFileSize);
                 var record = reader.GetDirectoryRecord(NestedFile);
                 Assert.Equal(5000u, record.ExtentSize);
                 Assert.Equal(TestImages.FileDate, record.RecordingDateTime);
                 Assert.Throws<NotSupportedException>(() => reader.GetDirectoryRecord(Path.Combine("DATA", "A.TXT")));
             }
+            // Three files of 3 GiB each, as a DVD image may hold: the total passes 4 GiB
+            var image = TestImages.BuildIso(0, TestImages.DefaultFiles());
+            foreach (var name in new[] { "1ST_READ.BIN;1", "A.TXT;1", "B.BIN;1" })
+                BitConverter.GetBytes(3u << 30).CopyTo(image, Encoding.ASCII.GetString(image).IndexOf(name, StringComparison.Ordinal) - 33 + 10);
+            using (var reader = Open(image, new ISO9660Sector()))
+                Assert.Equal(9ul << 30, reader.TotalFileSize);
         }
 
         [Fact]

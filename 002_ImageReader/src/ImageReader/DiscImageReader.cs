@@ -52,7 +52,7 @@ namespace ImageReader.ImageReader
 		/// <summary>
 		/// Getter
 		/// </summary>
-		public UInt32 TotalFileSize
+		public UInt64 TotalFileSize
 		{
 			get { ValidateStatus(DiscImageReaderStatus.OPENED); return totalFileSize; }
 		}
@@ -212,7 +212,7 @@ namespace ImageReader.ImageReader
 		/// <summary>
 		/// The cumulative files length
 		/// </summary>
-		private UInt32 totalFileSize = 0;
+		private UInt64 totalFileSize = 0;
 
 		/// <summary>
 		/// Validate the iso image stream
@@ -455,7 +455,6 @@ namespace ImageReader.ImageReader
 							}
 							else
 							{
-								// File sizes add up in a uint, so totals beyond 4 GiB wrap around.
 								totalFileSize += tmpDirRecord.ExtentSize;
 								numberOfFiles++;
 							}

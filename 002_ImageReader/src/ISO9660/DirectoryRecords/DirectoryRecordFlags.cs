@@ -10,13 +10,9 @@ namespace ImageReader.ISO9660.DirectoryRecords
 		DIRECTORY = 0x02,
 		ASSOCIATED_FILE = 0x04,
 		EXTENDED_ATTRIBUTE_RECORD = 0x08,
-		/// <summary>
-		/// This value overlaps HIDDEN_FILE through EXTENDED_ATTRIBUTE_RECORD, so a flag test with
-		/// it matches any of those bits.
-		/// </summary>
-		OWNER_AND_GROUP_PERMISSIONS = 0x0F,
-		RESERVED_FLAGS = 0x30,
-		NOT_FINAL_RECORD = 0x40,
+		OWNER_AND_GROUP_PERMISSIONS = 0x10,
+		RESERVED_FLAGS = 0x60,
+		NOT_FINAL_RECORD = 0x80,
 		ANY = 0xFF
 	}
 }
