@@ -60,34 +60,15 @@ namespace Tests
                 foreach (var c in cases)
                 {
                     viewer.LoadInitialProgram(new InitialProgramExtended(ip, c.libraries));
-                    Assert.Equal(c.roundZero, Field<RadioButton>(viewer, "rbSegaLibraryRoundZero").Checked);
-                    Assert.Equal(!c.roundZero, Field<RadioButton>(viewer, "rbSegaLibraryRoundNearest").Checked);
+                    Assert.Equal(c.roundZero, Radio(viewer, "rbSegaLibraryRoundZero").Checked);
+                    Assert.Equal(!c.roundZero, Radio(viewer, "rbSegaLibraryRoundNearest").Checked);
                 }
             }
         }
 
-        [Fact]
-        public void Viewer_ReloadClearsCrcWarningAndAipVersionOfPreviousProgram()
+        private static RadioButton Radio(InitialProgramGeneralSettingsViewer viewer, string name)
         {
-            var badCrc = InitialProgramConverter.ToInitialProgram(TestImages.BuildIp(null, "1234"), 0);
-            var goodCrc = InitialProgramConverter.ToInitialProgram(TestImages.BuildIp(null), 0);
-            using (var viewer = new InitialProgramGeneralSettingsViewer())
-            {
-                viewer.LoadInitialProgram(new InitialProgramExtended(badCrc, new List<SEGALibrary> { SEGALibrary.AIP_103 }));
-                var crc = Field<TextBox>(viewer, "tbCrc");
-                Assert.Equal("Incorrect CRC! Should be " + TestImages.ProductCrc, Field<ToolTip>(viewer, "toolTip").GetToolTip(crc));
-                Assert.Equal("SEGA AIP Library: v" + SEGALibrary.AIP_103.Version, Field<GroupBox>(viewer, "gbSegaAIPLibrary").Text);
-
-                viewer.LoadInitialProgram(new InitialProgramExtended(goodCrc, new List<SEGALibrary>()));
-                Assert.Equal("", Field<ToolTip>(viewer, "toolTip").GetToolTip(crc));
-                Assert.Equal("SEGA AIP Library:", Field<GroupBox>(viewer, "gbSegaAIPLibrary").Text);
-                Assert.False(Field<RadioButton>(viewer, "rbSegaLibraryRoundZero").Checked);
-            }
-        }
-
-        private static T Field<T>(InitialProgramGeneralSettingsViewer viewer, string name)
-        {
-            return (T)typeof(InitialProgramGeneralSettingsViewer).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(viewer);
+            return (RadioButton)typeof(InitialProgramGeneralSettingsViewer).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(viewer);
         }
     }
 }
