@@ -3,16 +3,19 @@ using System.Windows.Forms;
 
 using GDRomExplorer.Forms;
 
+using log4net.Config;
+
 namespace GDRomExplorer
 {
     static class Program
     {
         /// <summary>
-        /// Runs the main window; an image path given as the first argument is opened at start.
+        /// Logs to the console, then runs the main window; an image path given as the first argument is opened at start.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
         {
+            BasicConfigurator.Configure();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             FormMain formMain = new FormMain();

@@ -21,6 +21,8 @@ using SEGATools.FileFormat;
 using SEGATools.Scanner;
 using SEGATools.Security;
 
+using log4net;
+
 using GDEmuConverter = SEGATools.GDEmu.GDEmuConverter;
 
 namespace GDRomExplorer.Forms
@@ -31,7 +33,7 @@ namespace GDRomExplorer.Forms
     /// </summary>
     public partial class FormMain : Form
     {
-        private static readonly Logger.ILog logger = Logger.CreateLog();
+        private static readonly ILog logger = LogManager.GetLogger(typeof(FormMain));
 
         private readonly ImageFileFormatLoader imageFileFormats;
         private readonly ListViewColumnSorter listViewColumnSorter = new ListViewColumnSorter();

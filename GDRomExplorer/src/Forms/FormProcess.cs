@@ -11,6 +11,8 @@ using SEGATools.Disc;
 using SEGATools.Encrypt;
 using SEGATools.Scanner;
 
+using log4net;
+
 using GDEmuConverter = SEGATools.GDEmu.GDEmuConverter;
 
 namespace GDRomExplorer.Forms
@@ -87,7 +89,7 @@ namespace GDRomExplorer.Forms
         #endregion
         #region Private Attributes
 
-        private static readonly Logger.ILog logger = Logger.CreateLog();
+        private static readonly ILog logger = LogManager.GetLogger(typeof(FormProcess));
 
         //state for the current process.
         private UserProcessBase process;

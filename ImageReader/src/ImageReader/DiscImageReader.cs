@@ -9,6 +9,7 @@ using ImageReader.DiscSectors;
 using ImageReader.ISO9660.DirectoryRecords;
 using ImageReader.Stream;
 using ImageReader.ISO9660.VolumeDescriptors;
+using log4net;
 
 namespace ImageReader.ImageReader
 {
@@ -175,7 +176,7 @@ namespace ImageReader.ImageReader
 		// private
 		//
 
-		private static readonly Logger.ILog logger = Logger.CreateLog();
+		private static readonly ILog logger = LogManager.GetLogger(typeof(DiscImageReader));
 
 		/// <summary>
 		/// True if the reader has been disposed, otherwise false

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using log4net;
 using SEGATools.Binary;
 
 namespace SEGATools.Security {
@@ -7,7 +8,7 @@ namespace SEGATools.Security {
 	/// User control to view all general settings of an Initial Program object
 	/// </summary>
 	public class InitialProgramGeneralSettingsViewer : UserControl {
-		private static readonly Logger.ILog logger = Logger.CreateLog();
+		private static readonly ILog logger = LogManager.GetLogger(typeof(InitialProgramGeneralSettingsViewer));
 
 		private System.ComponentModel.IContainer components;
 		private ToolTip toolTip;
