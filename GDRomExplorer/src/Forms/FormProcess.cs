@@ -286,12 +286,12 @@ namespace GDRomExplorer.Forms
         
         private void ProcessWaitForUserConsent(UserProcessWaitingForUserConsentEventArgs e)
         {
-            String quetionTitle = Strings.ResourceManager.GetString(e.QuestionTitleResourceName);
+            String questionTitle = Strings.ResourceManager.GetString(e.QuestionTitleResourceName);
 
             // Any answer but Yes, including closing the box, cancels the task.
             if(DialogResult.Yes != MessageBox.Show(this,
                 UserProcessEventArgsConverter.ToFormatedString(e, Strings.ResourceManager),
-                quetionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                questionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
             {
                 // Cancel is requested before the waiting thread is released below, so the process
                 // sees it as soon as it resumes.
@@ -387,7 +387,7 @@ namespace GDRomExplorer.Forms
 
                 info.ProcessTitle = Strings.DESDecryptorTitle;
                 info.ProcessSubTitle = Strings.DESDecryptorSubTitle;
-                info.ProcessTypeName = Strings.DESDescriptorTypeName;
+                info.ProcessTypeName = Strings.DESDecryptorTypeName;
 
                 return info;
             }

@@ -110,9 +110,9 @@ namespace GDRomExplorer.Resources {
             }
         }
         
-        internal static string DESDescriptorTypeName {
+        internal static string DESDecryptorTypeName {
             get {
-                return ResourceManager.GetString("DESDescriptorTypeName", resourceCulture);
+                return ResourceManager.GetString("DESDecryptorTypeName", resourceCulture);
             }
         }
         

@@ -142,10 +142,10 @@ namespace SEGATools.Security {
 				return;
 			}
 			
-			SEGALibrary ffm_library = ip.Libraries.Find(library => library.GetLibraryType() == SEGALibraryType.FLASH_MEMORY_MANAGER);
+			SEGALibrary fmm_library = ip.Libraries.Find(library => library.GetLibraryType() == SEGALibraryType.FLASH_MEMORY_MANAGER);
 			SEGALibraryVersion aip_limit = SEGALibrary.AIP_103.Version;
 
-			if(ffm_library != null) {
+			if(fmm_library != null) {
 				aip_limit = SEGALibrary.AIPf_105.Version;
 			}
 
