@@ -43,11 +43,7 @@ namespace GDRomExplorer.Others {
           case 1:
           // Both size columns sort on the numeric extent size, not on their displayed text.
           case 2:
-
-            double doubleObj1 = Convert.ToDouble( obj1.ExtentSize );
-            double doubleObj2 = Convert.ToDouble( obj2.ExtentSize );
-
-            compareResult = ObjectCompare.Compare(doubleObj1, doubleObj2);
+            compareResult = ObjectCompare.Compare(obj1.ExtentSize, obj2.ExtentSize);
             break;
           case 3:
             compareResult = ObjectCompare.Compare(obj1.Extent, obj2.Extent);

@@ -299,7 +299,7 @@ namespace ImageReader.ImageReader
 		private PrimaryVolumeDescriptor ReadPrimaryVolumeDescriptor()
 		{
 			byte[] sectorBuffer = new byte[VolumeDescriptor.VolumeDescriptorSize];
-			using (DiscSectorStream discReader = new DiscSectorStream(image, discSector, (uint)VolumeDescriptor.VolumeDescriptorStartLba, (uint)VolumeDescriptor.VolumeDescriptorSize, false))
+			using (DiscSectorStream discReader = new DiscSectorStream(image, discSector, VolumeDescriptor.VolumeDescriptorStartLba, VolumeDescriptor.VolumeDescriptorSize, false))
 			{
 				discReader.Read(sectorBuffer, 0 , sectorBuffer.Length);
 
