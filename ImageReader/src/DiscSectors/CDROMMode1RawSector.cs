@@ -7,17 +7,17 @@ namespace ImageReader.DiscSectors
 	{
 		public override int Size
 		{
-			get{ return 2352; }
+			get{ return DiscSectorCommon.RawSectorSize; }
 		}
 
 		public override int DataOffset
 		{
-			get{ return 16; }
+			get{ return CDROMFrameHeaderConverter.CDROM_FRAME_HEADER_SIZE; }
 		}
 
 		public override int DataLength
 		{
-			get{ return 2048; }
+			get{ return DiscSectorCommon.LogicalSectorSize; }
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace ImageReader.DiscSectors
 	{
 		public override int Size
 		{
-			get{ return 2048; }
+			get{ return DiscSectorCommon.LogicalSectorSize; }
 		}
 
 		public override int DataOffset
@@ -17,7 +17,7 @@ namespace ImageReader.DiscSectors
 
 		public override int DataLength
 		{
-			get{ return 2048; }
+			get{ return DiscSectorCommon.LogicalSectorSize; }
 		}
 	}
 }

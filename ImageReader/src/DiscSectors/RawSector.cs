@@ -7,7 +7,7 @@ namespace ImageReader.DiscSectors
 	{
 		public override int Size
 		{
-			get{ return 2352; }
+			get{ return DiscSectorCommon.RawSectorSize; }
 		}
 
 		public override int DataOffset
@@ -17,7 +17,7 @@ namespace ImageReader.DiscSectors
 
 		public override int DataLength
 		{
-			get{ return 2352; }
+			get{ return DiscSectorCommon.RawSectorSize; }
 		}
 	}
 }
