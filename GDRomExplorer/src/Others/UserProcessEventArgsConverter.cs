@@ -23,7 +23,7 @@ namespace GDRomExplorer.Others {
     /// <returns></returns>
     public static String ToFormatedString( UserProcessWaitingForUserConsentEventArgs eventArgs, ResourceManager resourceManager ) {
 
-      // NOTE: Must be important UserProcessWaitingForUserConsentFileConflictEventArgs before UserProcessWaitingForUserConsentEventArgs!
+      // NOTE: UserProcessWaitingForUserConsentFileConflictEventArgs must be tested before UserProcessWaitingForUserConsentEventArgs!
       // Since UserProcessWaitingForUserConsentFileConflictEventArgs is a sub class of UserProcessWaitingForUserConsentEventArgs
       if ( eventArgs is UserProcessWaitingForUserConsentFileConflictEventArgs ) {
         return FileConflictEventArgs.ToFormatedString( eventArgs, resourceManager );
